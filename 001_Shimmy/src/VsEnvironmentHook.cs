@@ -20,6 +20,8 @@ namespace Shimmy
     /// </remarks>
     public partial class VsEnvironmentHook : IDTExtensibility2, EnvDTE.IDTCommandTarget
     {
+        private DTE2 _ApplicationObject;
+        private AddIn _AddInInstance;
         private ApplicationEvents _ApplicationEvents;
         private PluginEnvironment _Environment;
         public VsEnvironmentHook()
@@ -102,6 +104,36 @@ namespace Shimmy
         /// <param term='custom'></param>
         public void OnBeginShutdown( ref Array custom )
         {
+        }
+
+        /// <summary>
+        /// Implements the QueryStatus method of the IDTCommandTarget interface. This is called when the command's availability is updated.
+        /// </summary>
+        /// <param term='commandName'>The name of the command to determine state for.</param>
+        /// <param term='neededText'>Text that is needed for the command.</param>
+        /// <param term='status'>The state of the command in the user interface.</param>
+        /// <param term='commandText'>Text requested by the neededText parameter.</param>
+        public void QueryStatus( string commandName, vsCommandStatusTextWanted neededText, ref vsCommandStatus status, ref object commandText )
+        {
+			if ( _Environment.CommandHandlerRegistry.ContainsKey( commandName ) )
+			{
+				var handlerList = _Environment.CommandHandlerRegistry[commandName];
+				if ( handlerList.Count > 0 )
+				{
+					try
+					{
+						foreach ( var handler in handlerList )
+						{
+							var shortCommandName = commandName.Replace( _AddInInstance.ProgID + ".", string.Empty );
+							handler.QueryStatus( _Environment.Context, shortCommandName, neededText, ref status, ref commandText );
+						}
+					}
+					catch ( Exception exception )
+					{
+						DefaultErrorHandler.HandleError( exception, Properties.Resources.ErrorQueryingCommand );
+					}
+				}
+			}
         }
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace Shimmy.Lib
 
 		public static void HandleError( Exception exception, string message )
 		{
-			MessageBox.Show( Resources.ErrorPrefix + message, Resources.AddInErrorMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error );
+			MessageBox.Show( string.Format( Resources.ErrorPrefix, message ), Resources.AddInErrorMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error );
 		}
 
 		#endregion Methods

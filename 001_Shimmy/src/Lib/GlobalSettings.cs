@@ -38,9 +38,9 @@ namespace Shimmy.Lib
                     return null;
                 }
 
-                // Splitting on CR and LF separately leaves an empty entry between each "\r\n"
-                // pair, so callers see blank entries.
-                return ConfigurationDirectoryLocations.Split(new[] {'\r','\n'});
+                // Splitting on CR and LF separately would leave an empty entry between each
+                // "\r\n" pair and for each blank line, so empty entries are dropped.
+                return ConfigurationDirectoryLocations.Split(new[] {'\r','\n'}, StringSplitOptions.RemoveEmptyEntries);
             }
         }
     }

@@ -14,6 +14,7 @@ namespace Shimmy.Lib.Dte
         /// </summary>
         private static readonly string[] _NamedEvents = new[]{ "VBProjectItemsEvents", "CSharpProjectItemsEvents", "WebSiteItemsEvents"};
         private readonly DTE2 _Application;
+        private readonly List<ProjectItemsEvents> _ProjectItemsEventsList;
 
         public event _dispProjectItemsEvents_ItemAddedEventHandler ItemAdded
         {

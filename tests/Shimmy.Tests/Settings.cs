@@ -1,0 +1,60 @@
+using System.ComponentModel;
+using Microsoft.Win32;
+using Shimmy.Api.Config;
+using Shimmy.Lib;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Shimmy.Tests
+{
+    public class Settings
+    {
+        public class TabSerializer : IPropertySerializer
+        {
+            public string Serialize(object value) => string.Join("\t", (string[])value);
+
+            public object Deserialize(string value) => value.Split('\t');
+        }
+
+        public class SampleSettings
+        {
+            public int Count { get; set; }
+            public bool Flag { get; set; }
+            public string Name { get; set; }
+            [PropertySerializer(typeof(TabSerializer))]
+            public string[] Tags { get; set; }
+            [Browsable(false)]
+            public string Hidden { get; set; }
+        }
+
+        [Fact]
+        public void PersistedSettingsAreRestoredExceptHiddenOnes()
+        {
+            SettingsManager.Instance.Persist(new SampleSettings { Count = 7, Flag = true, Name = "x", Tags = new[] { "a", "b c" }, Hidden = "h" });
+
+            var restored = SettingsManager.Instance.Restore(new SampleSettings());
+
+            Assert.Equal(7, restored.Count);
+            Assert.True(restored.Flag);
+            Assert.Equal("x", restored.Name);
+            Assert.Equal(new[] { "a", "b c" }, restored.Tags);
+            Assert.Null(restored.Hidden);
+            using (var key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\VisualStudio\10.0\Shimmy\" + typeof(SampleSettings).FullName + @"\"))
+            {
+                Assert.Equal("a\tb c", key.GetValue("Tags"));
+                Assert.Null(key.GetValue("Hidden"));
+            }
+        }
+
+        [Fact]
+        public void DirectoryListDropsBlankLinesAndSurvivesASave()
+        {
+            var settings = GlobalSettings.Load();
+            settings.ConfigurationDirectoryLocations = "/one\r\n\r\n/two\n";
+            settings.Save();
+
+            Assert.Equal(new[] { "/one", "/two" }, GlobalSettings.Load().ConfigurationDirectories);
+        }
+    }
+}
