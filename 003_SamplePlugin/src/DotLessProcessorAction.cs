@@ -53,6 +53,17 @@ namespace SamplePlugin
             get { return _Parser ?? (_Parser = new dotless.Core.Parser.Parser()); }
         }
 
+        public override void Initialize(PluginContext pluginContext)
+        {
+            PluginContext = pluginContext;
+            PluginContext.ApplicationEvents.DocumentEvents.DocumentSaved += DocumentSaved;
+        }
+
+        public override void Unload(PluginContext pluginContext)
+        {
+            pluginContext.ApplicationEvents.DocumentEvents.DocumentSaved -= DocumentSaved;
+        }
+
         private void DocumentSaved(Document document)
         {
             // The full path is matched here, unlike the T4 action, which matches only the file
@@ -76,6 +87,17 @@ namespace SamplePlugin
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Writes the CSS beside the .less file and adds it to the project, under the .less file's item
+        /// when <see cref="NestCssFile"/> is set, else beside it.
+        /// </summary>
+        private void SaveFile(Document document, string cssText)
+        {
+            string cssFileName = Path.ChangeExtension(document.FullName, ".css");
+            ProjectItems parent = NestCssFile ? document.ProjectItem.ProjectItems : document.ProjectItem.Collection;
+            new ProjectHelper(PluginContext).AddFile(cssFileName, cssText, parent);
         }
 
         private string Lessify(TextDocument textDocument)

@@ -6,6 +6,7 @@ using EnvDTE;
 using Shimmy.Api;
 using Shimmy.Api.Utils;
 using SimpleCommandBars = Shimmy.Api.Utils.CommandBars;
+using Process = System.Diagnostics.Process;
 
 namespace SamplePlugin
 {
@@ -35,6 +36,12 @@ namespace SamplePlugin
         public override string[] CommandNames
         {
             get { return new[] { "MyCommand" }; }
+        }
+
+        public override void Initialize(PluginContext pluginContext)
+        {
+            var menuBar = SimpleCommandBars.GetCommandBar(pluginContext.Application, CommandBarNames.MenuBar);
+            _CommandMenu = new CommandMenu(menuBar, pluginContext).Command(CommandNames[0], ButtonCaption);
         }
 
         public override void Unload(PluginContext pluginContext)

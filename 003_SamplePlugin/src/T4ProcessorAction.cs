@@ -31,6 +31,17 @@ namespace SamplePlugin
         [Description("The regular expression pattern to match files that will trigger this action.  Action is triggered when the document(s) are saved.")]
         public string RegexPattern { get; set; }
 
+        public override void Initialize(PluginContext pluginContext)
+        {
+            Application = pluginContext.Application;
+            pluginContext.ApplicationEvents.DocumentEvents.DocumentSaved += DocumentSaved;
+        }
+
+        public override void Unload(PluginContext pluginContext)
+        {
+            pluginContext.ApplicationEvents.DocumentEvents.DocumentSaved -= DocumentSaved;
+        }
+
         private void DocumentSaved(Document document)
         {
             if (Regex.IsMatch(document.Name, RegexPattern, RegexOptions.IgnoreCase))
