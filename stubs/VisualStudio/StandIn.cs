@@ -44,6 +44,12 @@ namespace VisualStudio
                 return new ReturnMessage(new NotImplementedException(Target.GetType().Name + " has no " + method.Name), call);
             }
 
+            // An omitted optional argument arrives as Type.Missing, which reflection would refuse.
+            for (var i = 0; i < args.Length; i++)
+            {
+                args[i] = args[i] is Missing ? null : args[i];
+            }
+
             try
             {
                 var result = own.Invoke(Target, args);
