@@ -44,15 +44,15 @@ namespace Shimmy.Tests
                 object text = null, varIn = null, varOut = null;
                 var handled = false;
 
-                ide.Hook.QueryStatus(ide.Progid + ".Echo", vsCommandStatusTextWanted.vsCommandStatusTextWantedNone, ref status, ref text);
-                ide.Hook.Exec(ide.Progid + ".Echo", vsCommandExecOption.vsCommandExecOptionDoDefault, ref varIn, ref varOut, ref handled);
+                ide.Hook.QueryStatus(ide.ProgId + ".Echo", vsCommandStatusTextWanted.vsCommandStatusTextWantedNone, ref status, ref text);
+                ide.Hook.Exec(ide.ProgId + ".Echo", vsCommandExecOption.vsCommandExecOptionDoDefault, ref varIn, ref varOut, ref handled);
                 Assert.Equal(vsCommandStatus.vsCommandStatusEnabled, status);
                 Assert.True(handled);
 
                 var errors = Dialogs.Answer(DialogResult.OK, () =>
                 {
-                    ide.Hook.QueryStatus(ide.Progid + ".Fail", vsCommandStatusTextWanted.vsCommandStatusTextWantedNone, ref status, ref text);
-                    ide.Hook.Exec(ide.Progid + ".Fail", vsCommandExecOption.vsCommandExecOptionDoDefault, ref varIn, ref varOut, ref handled);
+                    ide.Hook.QueryStatus(ide.ProgId + ".Fail", vsCommandStatusTextWanted.vsCommandStatusTextWantedNone, ref status, ref text);
+                    ide.Hook.Exec(ide.ProgId + ".Fail", vsCommandExecOption.vsCommandExecOptionDoDefault, ref varIn, ref varOut, ref handled);
                 });
 
                 Assert.Equal(new[] { "QueryStatus Echo", "Exec Echo", "QueryStatus Fail", "Exec Fail" }, echo.Calls);

@@ -39,7 +39,7 @@ namespace Shimmy.Tests
 
         public VsEnvironmentHook Hook { get; } = new VsEnvironmentHook();
 
-        public string Progid => "Shimmy.VsEnvironmentHook";
+        public string ProgId => "Shimmy.VsEnvironmentHook";
 
         public PluginEnvironment Environment => PluginEnvironment.Current;
 
@@ -64,7 +64,7 @@ namespace Shimmy.Tests
                 System.IO.File.Copy(file, Path.Combine(PluginEnvironment.BasePluginDirectory, Path.GetFileName(file)));
             }
 
-            Program.Connect(Hook, Dte, new VisualStudio.AddIn(Progid));
+            Program.Connect(Hook, Dte, new VisualStudio.AddIn(ProgId));
             return this;
         }
 

@@ -55,7 +55,7 @@ namespace Shimmy.Tests
 
             var button = menuBar.Controls.Items.Single();
             Assert.Equal("Open Plugin Directory", button.Caption);
-            Assert.Equal(ide.Progid + ".MyCommand", button.CommandName);
+            Assert.Equal(ide.ProgId + ".MyCommand", button.CommandName);
 
             ide.Dispose();
 
