@@ -70,8 +70,6 @@ namespace Shimmy.Tests
                 var page = new Configuration();
                 page.OnAfterCreated(StandIn.Of<DTE>(ide.Dte));
                 var folders = (TextBox)page.Controls.Find("PluginSourceDirectoryTextBox", true).Single();
-                var actions = (ComboBox)page.Controls.Find("ActionComboBox", true).Single();
-                var grid = (PropertyGrid)page.Controls.Find("ActionPropertyGrid", true).Single();
 
                 folders.Text = "/no/such/folder";
                 var questions = Dialogs.Answer(DialogResult.No, page.OnOK);
@@ -79,10 +77,7 @@ namespace Shimmy.Tests
                 Assert.Null(GlobalSettings.Load().ConfigurationDirectories);
 
                 folders.Text = ide.Dte.Solution.Folder;
-                actions.SelectedItem = actions.Items.Cast<object>().Single(item => actions.GetItemText(item).StartsWith("Greeting ("));
-                var property = grid.SelectedGridItem.Parent.Parent.GridItems.Cast<GridItem>().SelectMany(category => category.GridItems.Cast<GridItem>()).Single(item => item.Label == "Greeting");
-                property.PropertyDescriptor.SetValue(greeting, "changed");
-                typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new PropertyValueChangedEventArgs(property, null) });
+                EditGreeting(page, greeting, "changed");
                 page.OnOK();
 
                 Assert.Equal(new[] { ide.Dte.Solution.Folder }, GlobalSettings.Load().ConfigurationDirectories);
@@ -90,6 +85,33 @@ namespace Shimmy.Tests
                 Assert.True(greeting.Unloaded);
                 Assert.Equal("changed", greeting.Initialized);
             }
+        }
+    
+        [Fact]
+        public void OptionsCancelWithChangesAsksWhetherToSaveThem()
+        {
+            using (var ide = new Ide().Connect(Ide.Tests, "Shimmy.Tests.dll"))
+            {
+                var page = new Configuration();
+                page.OnAfterCreated(StandIn.Of<DTE>(ide.Dte));
+                EditGreeting(page, (GreetingAction)ide.Action("Greeting"), "saved on cancel");
+
+                var questions = Dialogs.Answer(DialogResult.Yes, page.OnCancel);
+
+                Assert.StartsWith("Shimmy - Error: You have unsaved changes", questions.Single());
+                Assert.Equal("saved on cancel", SettingsManager.Instance.Restore(new GreetingAction()).Greeting);
+            }
+        }
+
+        /// <summary>Edits the Greeting property in the page's property grid, as the user does.</summary>
+        static void EditGreeting(Configuration page, GreetingAction greeting, string value)
+        {
+            var actions = (ComboBox)page.Controls.Find("ActionComboBox", true).Single();
+            var grid = (PropertyGrid)page.Controls.Find("ActionPropertyGrid", true).Single();
+            actions.SelectedItem = actions.Items.Cast<object>().Single(item => actions.GetItemText(item).StartsWith("Greeting ("));
+            var property = grid.SelectedGridItem.Parent.Parent.GridItems.Cast<GridItem>().SelectMany(category => category.GridItems.Cast<GridItem>()).Single(item => item.Label == "Greeting");
+            property.PropertyDescriptor.SetValue(greeting, value);
+            typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new PropertyValueChangedEventArgs(property, null) });
         }
     }
 }
