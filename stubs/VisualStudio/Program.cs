@@ -182,12 +182,18 @@ namespace VisualStudio
             }
         }
 
+        /// <summary>Disconnects an add-in as Visual Studio does when it shuts down.</summary>
+        public static void Disconnect(IDTExtensibility2 addIn)
+        {
+            Array custom = new object[0];
+            addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+        }
+
         static void Quit()
         {
             if (_AddIn != null)
             {
-                Array custom = new object[0];
-                ((IDTExtensibility2)_AddIn).OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+                Disconnect((IDTExtensibility2)_AddIn);
             }
         }
     }

@@ -75,11 +75,7 @@ namespace Shimmy.Tests
             return path;
         }
 
-        public void Dispose()
-        {
-            Array custom = new object[0];
-            Hook.OnDisconnection(Extensibility.ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
-        }
+        public void Dispose() => Program.Disconnect(Hook);
     }
 
     public static class Dialogs
