@@ -70,9 +70,10 @@ namespace Shimmy
             }
             catch (Exception Ex)
             {
-                // Errors are swallowed here; HandleError only does anything in DEBUG builds, so
-                // release installs continue silently.
+                // HandleError only does anything in DEBUG builds; the error is rethrown so the
+                // install fails, and rolls back, rather than reporting success.
                 HandleError(Ex);
+                throw;
             }
         }
 

@@ -115,7 +115,7 @@ namespace Shimmy
         /// <param term='commandText'>Text requested by the neededText parameter.</param>
         public void QueryStatus( string commandName, vsCommandStatusTextWanted neededText, ref vsCommandStatus status, ref object commandText )
         {
-			if ( _Environment.CommandHandlerRegistry.ContainsKey( commandName ) )
+			if ( _Environment != null && _Environment.CommandHandlerRegistry.ContainsKey( commandName ) )
 			{
 				var handlerList = _Environment.CommandHandlerRegistry[commandName];
 				if ( handlerList.Count > 0 )
@@ -146,9 +146,8 @@ namespace Shimmy
         /// <param term='handled'>Informs the caller if the command was handled or not.</param>
         public void Exec( string commandName, vsCommandExecOption executeOption, ref object varIn, ref object varOut, ref bool handled )
         {
-			// Exec runs only after Initialize, since it reads the environment without a null
-			// check.
-			if ( _Environment.CommandHandlerRegistry.ContainsKey( commandName ) )
+			// Before Initialize, or after it failed, there is no environment and no handler.
+			if ( _Environment != null && _Environment.CommandHandlerRegistry.ContainsKey( commandName ) )
 			{
 				var handlerList = _Environment.CommandHandlerRegistry[commandName];
 				if ( handlerList.Count > 0 )
@@ -190,13 +189,15 @@ namespace Shimmy
             catch ( Exception error )
             {
                 // Startup failures are reported rather than thrown, so a failed initialise leaves
-                // the environment possibly null.
+                // the environment possibly null, which Exec, QueryStatus and Unload allow for.
                 Shimmy.Api.Utils.ErrorHandler.HandleError( error.Message, null );
             }
         }
 
 		private void Unload()
 		{
+			if ( _Environment == null )
+				return;
 			_Environment.Unload();
 			_Environment.PluginImportSyncComplete -= PluginImportSyncComplete;
 		}

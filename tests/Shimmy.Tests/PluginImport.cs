@@ -26,6 +26,7 @@ namespace Shimmy.Tests
             Assert.False(File.Exists(CachedFile(manager)));
             manager.AllowPlugin(pending.Key);
             Assert.Equal("one", File.ReadAllText(CachedFile(manager)));
+            Assert.Null(manager.GetPendingPlugins());
 
             File.WriteAllText(SourceFile, "two");
             File.SetLastWriteTimeUtc(SourceFile, DateTime.UtcNow.AddMinutes(1));

@@ -105,8 +105,7 @@ namespace Shimmy.Lib
         {
             get
             {
-                // Each read rescans the staging folders; if a folder is missing or empty, the
-                // previous dictionary, which may be null, is returned unchanged.
+                // Each read rescans the staging folders; a missing or empty folder gives null.
                 this.GetPendingPlugins();
                 
                 return _NewPlugins;
@@ -134,6 +133,8 @@ namespace Shimmy.Lib
         {
             var newPluginsDir = new DirectoryInfo( Path.Combine( this.CachePath, FileCopyReason.New.ToString() ) );
             var updatedPluginsDir = new DirectoryInfo( Path.Combine( this.CachePath, FileCopyReason.Updated.ToString() ) );
+            this._NewPlugins = null;
+            this._UpdatedPlugins = null;
 
             if ( newPluginsDir.Exists )
             {
@@ -171,7 +172,10 @@ namespace Shimmy.Lib
             {
                 // The update is staged beside the live DLL rather than overwriting it, because
                 // that DLL may be loaded and locked.
-                File.Move( pluginPath, Path.Combine( this.CachePath, Path.GetFileName( pluginPath ) + ".update" ) );
+                // An older update still pending, because the live DLL stayed locked, gives way.
+                var updatePath = Path.Combine( this.CachePath, Path.GetFileName( pluginPath ) + ".update" );
+                File.Delete( updatePath );
+                File.Move( pluginPath, updatePath );
             }
 
             ApplyUpdates();

@@ -36,7 +36,7 @@ namespace Shimmy.Lib
 
             // CreateSubKey opens the key if it already exists, so repeated saves overwrite values
             // in place, and values no longer produced by the object are left behind.
-            var specifiedKey = Registry.CurrentUser.CreateSubKey(keyPath);
+            using var specifiedKey = Registry.CurrentUser.CreateSubKey(keyPath);
 
             var dictionary = ReflectionUtils.ObjectToDictionary(objectToPersist);
             foreach (var entry in dictionary)
@@ -62,7 +62,7 @@ namespace Shimmy.Lib
 
             // The key is created even on a plain restore, so the first load of a never-saved type
             // leaves an empty key behind and restores nothing.
-            var specifiedKey = Registry.CurrentUser.CreateSubKey(keyPath);
+            using var specifiedKey = Registry.CurrentUser.CreateSubKey(keyPath);
 
             var values = GetValueDictionary(specifiedKey);
             ReflectionUtils.DictionaryToObject(objectToRestore, values);

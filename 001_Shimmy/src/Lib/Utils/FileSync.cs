@@ -81,11 +81,11 @@ namespace Shimmy.Lib.Utils
         {
             // Start with all of the source Files enumerated into a hash set of their paths
             var sourceFiles = _SourceDirectory.EnumerateFiles(pattern, SearchOption.TopDirectoryOnly);
-            var sourceFilesHashSet = new HashSet<string>();
+            var sourceFilesHashSet = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (var sourceFile in sourceFiles)
             {
-                // Full paths are compared with case-sensitive string matching, so a difference
-                // only in case counts as a missing source file.
+                // Full paths are compared ignoring case, as Windows file names are, so a copy whose
+                // name differs only in case still has its source.
                 sourceFilesHashSet.Add(sourceFile.FullName);
             }
 

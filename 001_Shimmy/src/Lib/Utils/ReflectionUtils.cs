@@ -79,14 +79,14 @@ namespace Shimmy.Lib.Utils
 
                     object value = tempValue;
 
-                    // Convertible types go through Convert.ChangeType even when they carry a
-                    // serializer attribute, so a serializer on such a property is used when saving
-                    // but never when loading.
-                    if (typeof(IConvertible).IsAssignableFrom(property.PropertyType))
+                    // Convertible types go through Convert.ChangeType, and enums through
+                    // Enum.Parse, unless they carry a serializer attribute, which saving used.
+                    if (typeof(IConvertible).IsAssignableFrom(property.PropertyType)
+                        && property.GetCustomAttributes(typeof(PropertySerializerAttribute), true).Length == 0)
                     {
                         // A string that does not parse for the target type throws here and aborts
                         // the rest of the copy.
-                        value = Convert.ChangeType(value, property.PropertyType);
+                        value = property.PropertyType.IsEnum ? Enum.Parse(property.PropertyType, tempValue) : Convert.ChangeType(value, property.PropertyType);
                     }
                     else
                     {
