@@ -140,25 +140,27 @@ namespace VisualStudio
     {
         public const string SolutionExplorer = "{3AE79031-E1BC-11D0-8F78-00A0C9110057}";
 
-        /// <summary>The items selected in the solution explorer.</summary>
-        public List<ProjectItem> Selected { get; } = new List<ProjectItem>();
+        /// <summary>The nodes selected in the solution explorer: project items or the solution.</summary>
+        public List<object> Selected { get; } = new List<object>();
 
         public Windows Item(object index) => (string)index == SolutionExplorer ? this : throw new ArgumentException("No window " + index);
 
         public object Object => StandIn.Of<UIHierarchy>(this);
 
-        public object SelectedItems => Selected.Select(item => StandIn.Of<UIHierarchyItem>(new HierarchyItem(item))).ToArray();
+        /// <summary>An object array, as the IDE gives it.</summary>
+        public object SelectedItems => Selected.Select(item => (object)StandIn.Of<UIHierarchyItem>(new HierarchyItem(item))).ToArray();
     }
 
     public class HierarchyItem
     {
-        readonly ProjectItem _Item;
+        readonly object _Item;
 
-        public HierarchyItem(ProjectItem item)
+        public HierarchyItem(object item)
         {
             _Item = item;
         }
 
-        public object Object => StandIn.Of<EnvDTE.ProjectItem>(_Item);
+        /// <summary>A project item, or the plain solution, which is no project item.</summary>
+        public object Object => _Item is ProjectItem item ? StandIn.Of<EnvDTE.ProjectItem>(item) : _Item;
     }
 }

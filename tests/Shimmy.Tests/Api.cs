@@ -22,9 +22,10 @@ namespace Shimmy.Tests
         public void CommandMenuJoinsSubMenusPlacesControlsAndDeletesWhatItAdded()
         {
             var bar = _Dte.Bars.get_Item("MenuBar");
-            bar.Controls.Insert(new Control { Caption = "File" }, 1);
+            bar.Controls.Insert(new Control { Caption = "File", CommandBar = new VisualStudio.CommandBar(null) }, 1);
 
             var menu = new CommandMenu(StandIn.Of<Microsoft.VisualStudio.CommandBars.CommandBar>(bar), Context)
+                .SubMenu("File").EndMenu()
                 .SubMenu("Tools").Command("One", "One").EndMenu()
                 .SubMenu("Tools", append: true).Command("Two", "Two", append: true).EndMenu().EndMenu()
                 .Command("Three", "Three")
@@ -68,6 +69,7 @@ namespace Shimmy.Tests
             Assert.Null(helper.GetSelectedProjectItems());
 
             var item = _Dte.Solution.Item("site.less");
+            _Dte.Windows.Selected.Add(_Dte.Solution);
             _Dte.Windows.Selected.Add(item);
             Assert.Equal("site.less", helper.GetSelectedProjectItems().Single().Name);
 

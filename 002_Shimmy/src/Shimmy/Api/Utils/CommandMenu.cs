@@ -41,9 +41,14 @@ namespace Shimmy.Api.Utils
         public CommandMenu SubMenu(string caption, bool append = false, bool beginGroup = false)
         {
             // New submenus become the current menu until EndMenu is called.
+            int controlCount = CurrentMenu.Controls.Count;
             CommandBarPopup submenu = append ? CommandBarUtils.AppendSubMenu(CurrentMenu, caption, true) : CommandBarUtils.PrependSubMenu(CurrentMenu, caption, true);
             submenu.BeginGroup = beginGroup;
-            _SubMenus.Add(submenu);
+            // Only a submenu this call added is recorded; an existing one it joined is not Delete's.
+            if (CurrentMenu.Controls.Count > controlCount)
+            {
+                _SubMenus.Add(submenu);
+            }
             _MenuStack.Push(submenu.CommandBar);
             return this;
 
@@ -93,30 +98,30 @@ namespace Shimmy.Api.Utils
 
         public void Delete()
         {
-            // Failures are swallowed. A failure part way through leaves the list uncleared, and
-            // submenu removal still runs.
-            try
+            // Failures are swallowed one item at a time, so the items after a failure are still
+            // removed.
+            foreach (Command command in _Commands)
             {
-                foreach (Command command in _Commands)
+                try
                 {
                     command.Delete();
                 }
-                _Commands.Clear();
+                catch
+                {
+                }
             }
-            catch
+            _Commands.Clear();
+            foreach (CommandBarPopup subMenu in _SubMenus)
             {
-            }
-            try
-            {
-                foreach (CommandBarPopup subMenu in _SubMenus)
+                try
                 {
                     subMenu.Delete();
                 }
-                _SubMenus.Clear();
+                catch
+                {
+                }
             }
-            catch
-            {
-            }
+            _SubMenus.Clear();
         }
 
         public void Dispose()

@@ -27,12 +27,16 @@ namespace Shimmy.Api.Utils
 
 		    var hierarchy = (UIHierarchy) _PluginContext.Application.Windows.Item("{3AE79031-E1BC-11D0-8F78-00A0C9110057}").Object;
 
-		    if (hierarchy != null && (hierarchy.SelectedItems != null  &&  ((UIHierarchyItem[])hierarchy.SelectedItems).Length > 0))
+		    if (hierarchy != null && (hierarchy.SelectedItems != null  &&  ((object[])hierarchy.SelectedItems).Length > 0))
 		    {
 			    selectedItems = new List<ProjectItem>();
-			    foreach (UIHierarchyItem item in (UIHierarchyItem[])hierarchy.SelectedItems)
+			    // The selection comes as an object array; project and solution nodes are skipped.
+			    foreach (UIHierarchyItem item in (object[])hierarchy.SelectedItems)
 			    {
-					selectedItems.Add((ProjectItem)item.Object);
+					if (item.Object is ProjectItem projectItem)
+					{
+						selectedItems.Add(projectItem);
+					}
 			    }
 			}
 		    
