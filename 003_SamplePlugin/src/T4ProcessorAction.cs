@@ -48,9 +48,9 @@ namespace SamplePlugin
             {
                 try
                 {
-                    // Looks the template up by name across the whole solution; a non-project item
-                    // yields null and no prompt is shown.
-                    var item = Application.Solution.FindProjectItem(T4TemplateName).Object as VSProjectItem;
+                    // Looks the template up by name across the whole solution; a missing or
+                    // non-project item yields null and no prompt is shown.
+                    var item = Application.Solution.FindProjectItem(T4TemplateName)?.Object as VSProjectItem;
                     // Only Yes runs the template; No, Cancel and closing the dialog all skip it.
                     if (item != null && MessageBox.Show("Run corresponding T4 template?", ActionName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
