@@ -10,6 +10,7 @@ namespace Shimmy
     using System.Windows.Forms;
     using System.Xml;
     using System.Xml.Linq;
+    using Shimmy.Lib;
     using Shimmy.Properties;
 
     /// <summary>
@@ -148,13 +149,11 @@ namespace Shimmy
                             break;
 
                         case "FriendlyName":
-                            // The version is passed as a literal here and must be kept in step
-                            // with PRODUCT_VERSION by hand.
-                            element.SetValue(string.Format(Resources.Addin_FriendlyName, "1.0.4"));
+                            element.SetValue(string.Format(Resources.Addin_FriendlyName, PluginEnvironment.Constants.PRODUCT_VERSION));
                             break;
 
                         case "Description":
-                            element.SetValue(string.Format(Resources.Addin_Description, "1.0.4"));
+                            element.SetValue(string.Format(Resources.Addin_Description, PluginEnvironment.Constants.PRODUCT_VERSION));
                             break;
 
                         case "AboutBoxDetails":

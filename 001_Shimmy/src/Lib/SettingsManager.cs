@@ -99,7 +99,7 @@ namespace Shimmy.Lib
         {
             // Settings live under the current user's hive, one subkey per full type name, for
             // example SOFTWARE\Microsoft\VisualStudio\10.0\Shimmy\Shimmy.Lib.GlobalSettings\.
-            var keyPath = @"SOFTWARE\Microsoft\VisualStudio\10.0\Shimmy\" + typeName + @"\";
+            var keyPath = PluginEnvironment.Constants.SETTINGS_REG_KEY + @"\" + typeName + @"\";
 
             // A null or empty category adds no extra level, so both share the same key.
             if (!string.IsNullOrEmpty(category))

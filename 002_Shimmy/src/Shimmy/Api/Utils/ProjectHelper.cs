@@ -25,7 +25,7 @@ namespace Shimmy.Api.Utils
 	    {
 		    List<ProjectItem> selectedItems = null;
 
-		    var hierarchy = (UIHierarchy) _PluginContext.Application.Windows.Item("{3AE79031-E1BC-11D0-8F78-00A0C9110057}").Object;
+		    var hierarchy = (UIHierarchy) _PluginContext.Application.Windows.Item(Dte.Constants.vsWindowKindSolutionExplorer).Object;
 
 		    if (hierarchy != null && (hierarchy.SelectedItems != null  &&  ((object[])hierarchy.SelectedItems).Length > 0))
 		    {
