@@ -110,12 +110,10 @@ namespace SamplePlugin
             // switched to the stylesheet's folder during parsing and restored afterwards.
             using (var dirContext = new DirectoryContext(currentDirectory))
             {
-                string parsedContent = string.Empty;
                 var ruleset = Parser.Parse(lessContent, textDocument.Parent.FullName);
                 // Compress follows MinifyOutput, so output is minified only when that setting is
                 // true.
-                parsedContent = ruleset.ToCSS(new dotless.Core.Parser.Infrastructure.Env {Compress = MinifyOutput});
-                return parsedContent;
+                return ruleset.ToCSS(new dotless.Core.Parser.Infrastructure.Env {Compress = MinifyOutput});
             }
         }
     }

@@ -88,8 +88,7 @@ namespace Shimmy.Lib
 
         private void BeforeCopy( object sender, BeforeCopyEventArgs e )
         {
-            string directory = Path.GetDirectoryName( e.DestinationFile.FullName );
-            string directoryPath = directory;
+            string directoryPath = Path.GetDirectoryName( e.DestinationFile.FullName );
 
             // None leaves the destination unchanged; New and Updated send the copy into a
             // subfolder named after the enum value, for example Cache\Updated\Foo.dll.

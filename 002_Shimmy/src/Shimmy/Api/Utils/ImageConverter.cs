@@ -10,7 +10,7 @@ namespace Shimmy.Api.Utils
     internal class ImageConverter 
     {
         public static StdPicture ToStdPicture(Image image) {
-            return (StdPicture)InternalConverter.ImageToIPicture(image);
+            return InternalConverter.ImageToIPicture(image);
         }
 
         /// <summary>
