@@ -19,7 +19,7 @@ namespace Shimmy.Tests
         /// <summary>The folder of the tests, whose DLL holds the test plugins.</summary>
         public static readonly string Tests = Path.GetDirectoryName(typeof(Ide).Assembly.Location);
 
-        public static readonly string SamplePlugin = Path.Combine(Tests, "..", "..", "..", "..", "003_SamplePlugin", "src", "bin", "Debug");
+        public static readonly string SamplePlugin = Path.Combine(Tests, "..", "..", "..", "..", "SamplePlugin", "src", "bin", "Debug");
 
         public Ide()
         {
